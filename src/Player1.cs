@@ -407,8 +407,8 @@ public class Player1 : UnityEngine.MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Main is not a Unity message and is not called here. Whatever calls it must run it after the
-	/// inspector sets level, because it overwrites the values set in the constructor.
+	/// UnityScript's load-time code: the loop runs it once when the object loads, after the
+	/// inspector has set level, so it overwrites the values set in the constructor.
 	/// </summary>
 	public virtual void Main(){
 		if (this.level == 1){

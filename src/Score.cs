@@ -2,6 +2,8 @@
 public class Score : UnityEngine.MonoBehaviour
 {
     public static int SCORE = 0;
+    // Turrets brought down by friendly fire; TurretDestroy lowers it through the late-bound runtime.
+    public static int TURRETS = 0;
     public int seconds = 0;
     public bool GUI = false;
     public int oddeven = 0;

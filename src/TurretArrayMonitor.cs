@@ -80,8 +80,7 @@ public class TurretArrayMonitor : MonoBehaviour
     }
 
     /// <summary>
-    /// Only Unity messages with the engine's names are called automatically, so this runs only if
-    /// other code calls it.
+    /// UnityScript's load-time code: the loop runs it once when the object loads, after Awake.
     /// </summary>
     public virtual void Main()
     {
