@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +19,7 @@ public static class Scenes
         HealthControl.HITS = 0;
         HealthControl.WON = highscore.HISCORE = false;
         Score.SCORE = 0;
+        TurretDestroySniperBase.onGround = false;
         PlayerPrefs.DeleteAll();
     }
 
@@ -64,5 +67,54 @@ public static class Scenes
         GameObject other = Thing(tag, tag, layer);
         target.gameObject.SendMessage("OnTriggerEnter", other.collider);
         return other;
+    }
+
+    /// <summary>The HUD's health display for the worm: a GUITexture, three textures and the body parts.</summary>
+    public static HealthControl Health(MoveAround worm)
+    {
+        GameObject hud = new GameObject("Health");
+        hud.AddComponent<GUITexture>();
+        HealthControl health = hud.AddComponent<HealthControl>();
+        health.health1 = new Texture2D { name = "health1" };
+        health.health2 = new Texture2D { name = "health2" };
+        health.health3 = new Texture2D { name = "health3" };
+        health.bodyPart1 = worm.bodyPart1;
+        health.bodyPart2 = worm.bodyPart2;
+        return health;
+    }
+
+    public static GUISkin Skin(int styles = 5)
+    {
+        return new GUISkin { customStyles = Enumerable.Range(0, styles).Select(i => new GUIStyle()).ToArray() };
+    }
+
+    /// <summary>Records each level that Application.LoadLevel loads.</summary>
+    public static List<int> Loads()
+    {
+        List<int> loads = new List<int>();
+        PlayerLoop.LevelBuilder = loads.Add;
+        return loads;
+    }
+
+    /// <summary>Clicks the control drawn with this text (or of this kind) in the last OnGUI pass, then runs the frame that takes the click and one more.</summary>
+    public static void Click(string text, float across = 0.5f)
+    {
+        Rect rect = GUI.records.Last(r => r.text == text || r.control == text).rect;
+        GUI.Click(rect.x + rect.width * across, rect.y + rect.height / 2);
+        PlayerLoop.Frames(2);
+    }
+
+    public static string[] Drawn(string control)
+    {
+        return GUI.records.Where(r => r.control == control).Select(r => r.text).ToArray();
+    }
+
+    /// <summary>Renames the object found by this name, so that a later Find sees only newer ones.</summary>
+    public static GameObject Take(string name)
+    {
+        GameObject found = GameObject.Find(name);
+        if (found)
+            found.name = "taken " + name;
+        return found;
     }
 }
