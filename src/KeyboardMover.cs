@@ -12,7 +12,7 @@ public class KeyboardMover : MonoBehaviour
     
     public float moveX;
     
-    public int nextTime;
+    public float nextTime;
     
     public float timeTillNextTime = .1f;
     public float moveSpeed = .1f;
@@ -24,9 +24,7 @@ public class KeyboardMover : MonoBehaviour
         // exclude it.
         if (Input.GetKey(KeyCode.W) && Time.time > nextTime && !(Input.GetKey(KeyCode.LeftShift)))
         {
-            // The cast to int truncates, so with a 0.1 delay at time 3.7 the next allowed move is
-            // after 3, not 3.8.
-            nextTime = (int)(Time.time + timeTillNextTime);
+            nextTime = Time.time + timeTillNextTime;
             moveZ += moveSpeed;
             transform.position = new Vector3(transform.position.x, transform.position.y, moveZ);
             
@@ -37,7 +35,7 @@ public class KeyboardMover : MonoBehaviour
         {
 
 
-            nextTime = (int)(Time.time + timeTillNextTime);
+            nextTime = Time.time + timeTillNextTime;
             moveZ -= moveSpeed;
             transform.position = new Vector3(transform.position.x, transform.position.y, moveZ);
             
@@ -45,7 +43,7 @@ public class KeyboardMover : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.D) && Time.time > nextTime )
         {
-            nextTime = (int)(Time.time + timeTillNextTime);
+            nextTime = Time.time + timeTillNextTime;
             moveX += moveSpeed;
             // Only X is taken from the stored value; Y and Z come from the current position.
             transform.position = new Vector3(moveX, transform.position.y, transform.position.z);
@@ -56,14 +54,14 @@ public class KeyboardMover : MonoBehaviour
 
         if (Input.GetKey(KeyCode.A) && Time.time > nextTime )
         {
-            nextTime = (int)(Time.time + timeTillNextTime);
+            nextTime = Time.time + timeTillNextTime;
             moveX -= moveSpeed;
             transform.position = new Vector3(moveX, transform.position.y, transform.position.z);
             
         }
         if (Input.GetKey(KeyCode.W) && Time.time > nextTime && (Input.GetKey(KeyCode.LeftShift)))
         {
-            nextTime = (int)(Time.time + timeTillNextTime);
+            nextTime = Time.time + timeTillNextTime;
             moveY += moveSpeed;
             transform.position = new Vector3(transform.position.x, moveY, transform.position.z);
         }
@@ -71,7 +69,7 @@ public class KeyboardMover : MonoBehaviour
         {
 
 
-            nextTime = (int)(Time.time + timeTillNextTime);
+            nextTime = Time.time + timeTillNextTime;
             moveY -= moveSpeed;
             transform.position = new Vector3(transform.position.x, moveY, transform.position.z);
 

@@ -57,11 +57,6 @@ namespace UnityEngine
         public static Color green { get { return new Color(0, 1, 0, 1); } }
         public static Color white { get { return new Color(1, 1, 1, 1); } }
         public static Color blue { get { return new Color(0, 0, 1, 1); } }
-
-        public override string ToString()
-        {
-            return System.FormattableString.Invariant($"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})");
-        }
     }
 
     public class ParticleEmitter : Component

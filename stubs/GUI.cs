@@ -185,11 +185,6 @@ namespace UnityEngine
         {
             return px >= x && px < x + width && py >= y && py < y + height;
         }
-
-        public override string ToString()
-        {
-            return FormattableString.Invariant($"(x:{x}, y:{y}, width:{width}, height:{height})");
-        }
     }
 
     public enum ScaleMode

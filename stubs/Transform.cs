@@ -216,10 +216,5 @@ namespace UnityEngine
             return length < 1e-6f ? identity : new Quaternion(x / length, y / length, z / length, w / length);
         }
 
-
-        public override string ToString()
-        {
-            return FormattableString.Invariant($"({x:F2}, {y:F2}, {z:F2}, {w:F2})");
-        }
     }
 }

@@ -117,4 +117,21 @@ public static class Scenes
             found.name = "taken " + name;
         return found;
     }
+
+    /// <summary>What the scripts printed to Unity's console while the action ran.</summary>
+    public static string Log(System.Action action)
+    {
+        System.IO.TextWriter console = System.Console.Out;
+        System.IO.StringWriter log = new System.IO.StringWriter();
+        System.Console.SetOut(log);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            System.Console.SetOut(console);
+        }
+        return log.ToString();
+    }
 }

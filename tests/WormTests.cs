@@ -30,8 +30,15 @@ public class WormTests
         Assert.Equal("WormProjectile", shot.tag);
         Assert.Equal(1, shot.transform.position.x, 2);
         Assert.Equal(7, shot.transform.position.z, 2);
+        Scenes.Take("Fireball(Clone)");
+        Input.PressButton("Jump");
         PlayerLoop.Frame();
         Assert.Equal(1.8f, shot.transform.position.x, 2);
+        Assert.False(GameObject.Find("Fireball(Clone)"));
+        PlayerLoop.Frames(4);
+        Input.PressButton("Jump");
+        PlayerLoop.Frame();
+        Assert.True(GameObject.Find("Fireball(Clone)"));
     }
 
     [Fact]
