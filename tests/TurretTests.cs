@@ -9,8 +9,10 @@ public class TurretTests
         Scenes.Fresh();
     }
 
-    static TurretContol Turret(int type, Transform target)
+    static TurretContol Turret(int type)
     {
+        Transform target = GameObject.Find("Target")?.transform ?? new GameObject("Target").transform;
+        target.position = new Vector3(10, 0, 0);
         GameObject turret = new GameObject("Turret");
         turret.AddComponent<Collider>();
         Scenes.Child(turret, "spawnPoint2").position = new Vector3(0, 2, 0);
@@ -27,9 +29,7 @@ public class TurretTests
     [Fact]
     public void ATurretTurnsTowardItsTargetAndFiresFromSpawnPoint2AtItsFireRate()
     {
-        Transform target = new GameObject("Target").transform;
-        target.position = new Vector3(10, 0, 0);
-        TurretContol turret = Turret(0, target);
+        TurretContol turret = Turret(0);
         PlayerLoop.Frame();
         GameObject shot = Scenes.Take("Shot(Clone)");
         Assert.Equal("EnemyProjectile", shot.tag);
@@ -50,16 +50,14 @@ public class TurretTests
     [Fact]
     public void MachineGunsAndSnipersFireTheirOwnRoundsAndTurnAtTheirOwnDamping()
     {
-        Transform target = new GameObject("Target").transform;
-        target.position = new Vector3(10, 0, 0);
-        TurretContol machineGun = Turret(1, target);
+        TurretContol machineGun = Turret(1);
         PlayerLoop.Frame();
         Assert.Equal(1, machineGun.damp);
         Assert.Equal("MachineGunProjectile", Scenes.Take("Shot(Clone)").tag);
         Assert.Null(machineGun.Barrell.animation.playing);
         UnityEngine.Object.Destroy(machineGun.gameObject);
 
-        TurretContol sniper = Turret(2, target);
+        TurretContol sniper = Turret(2);
         PlayerLoop.Frames(49);
         Assert.Equal(1, sniper.transform.forward.x, 3);
         Assert.False(GameObject.Find("Shot(Clone)"));
