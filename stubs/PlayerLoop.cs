@@ -145,7 +145,10 @@ namespace UnityEngine
             Call(script, "Main", null);
         }
 
-        /// <summary>Calls a message by name, public or not; an IEnumerator result runs as a coroutine.</summary>
+        /// <summary>
+        /// Calls a message by name, public or not; an IEnumerator result runs as a coroutine. An exception it throws
+        /// is logged and the loop goes on, as in Unity.
+        /// </summary>
         internal static void Call(MonoBehaviour script, string message, object argument)
         {
             const BindingFlags any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -153,7 +156,17 @@ namespace UnityEngine
             if (method is null)
                 return;
             object[] arguments = method.GetParameters().Length == 1 ? new[] { argument } : null;
-            if (method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, arguments, null) is IEnumerator steps)
+            object result;
+            try
+            {
+                result = method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, arguments, null);
+            }
+            catch (Exception error)
+            {
+                Debug.LogError(error);
+                return;
+            }
+            if (result is IEnumerator steps)
                 StartCoroutine(script, steps);
         }
 
@@ -163,11 +176,20 @@ namespace UnityEngine
             Step(new Routine { owner = owner, steps = steps });
         }
 
+        /// <summary>Resumes a coroutine; one that throws is logged and ends.</summary>
         static void Step(Routine routine)
         {
             routines.Remove(routine);
-            if (!routine.steps.MoveNext())
+            try
+            {
+                if (!routine.steps.MoveNext())
+                    return;
+            }
+            catch (Exception error)
+            {
+                Debug.LogError(error);
                 return;
+            }
             routine.frame = frameCount;
             routine.resumeAt = Time.now + (routine.steps.Current is WaitForSeconds wait ? wait.seconds : 0);
             routines.Add(routine);

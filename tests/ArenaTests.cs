@@ -69,4 +69,27 @@ public class ArenaTests
         Frame(3);
         Assert.False(teleport.collider.enabled || teleport.particleEmitter.emit);
     }
+
+    [Fact]
+    public void AnArenaGoesOnAsItsRealTurretsAreShotAndOpensAtTheLast()
+    {
+        GameObject teleport = Scenes.Thing("Teleport", "Teleport", 8);
+        TeleportTurretSix arena = new GameObject("Arena").AddComponent<TeleportTurretSix>();
+        arena.teleport = teleport.transform;
+        Transform explosion = Scenes.Prefab("Explosion");
+        TurretDestroy[] turrets = Enumerable.Range(0, 6).Select(i => Scenes.Thing("Turret").AddComponent<TurretDestroy>()).ToArray();
+        for (int i = 0; i < 20; i++)
+            typeof(TeleportTurretSix).GetField("turret" + (i + 1)).SetValue(arena, turrets[i % 6].transform);
+        PlayerLoop.Frames(60);
+        foreach (TurretDestroy turret in turrets)
+        {
+            Assert.False(arena.working);
+            turret.explosion = explosion;
+            turret.level = 5.4f;
+            Assert.Contains("Error: ", Scenes.Log(() => { Scenes.Hit(turret, "WormProjectile"); PlayerLoop.Frames(2); }));
+        }
+        Assert.Equal(480, Score.SCORE);
+        Assert.Equal(0, TeleportTurretSix.TURRETS);
+        Assert.True(arena.working && teleport.collider.enabled && teleport.particleEmitter.emit);
+    }
 }
