@@ -82,12 +82,12 @@ public class HealthControl1 : MonoBehaviour
                 
             case 3:
                 // Resetting HITS here means the death is handled only once.
-                MoveAround.dead = true;    
+                Player1.dead = true;    
                 HITS = 0;
                 backPartShown = true;
                 frontPartShown = true;
                 
-                MoveAround.backPartShownAlready = false;
+                Player1.backPartShownAlready = false;
                 LIVES = LIVES - 1;
                 break;
                 

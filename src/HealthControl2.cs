@@ -83,12 +83,12 @@ public class HealthControl2 : MonoBehaviour
                 
             case 3:
                 // Resetting HITS here means the death is handled only once.
-                MoveAround.dead = true;    
+                Player2.dead = true;    
                 HITS = 0;
                 backPartShown = true;
                 frontPartShown = true;
                 
-                MoveAround.backPartShownAlready = false;
+                Player2.backPartShownAlready = false;
                 LIVES = LIVES - 1;
                 break;
                 

@@ -2,10 +2,10 @@
 public class SlowMotionSpeed : UnityEngine.MonoBehaviour
 {
     /// <summary>
-    /// The value shown comes from MoveAround, not from Player2.SLOWMOTIONS.
+    /// The value shown is Player2.SLOWMOTIONS, the speed that Right Shift+O / L changes.
     /// </summary>
     public virtual void Update ()
     {
-        ((UnityEngine.GUIText) this.guiText).text = "Slowmotion speed: " + MoveAround.SLOWMOTIONS;
+        ((UnityEngine.GUIText) this.guiText).text = "Slowmotion speed: " + Player2.SLOWMOTIONS;
     }
 }

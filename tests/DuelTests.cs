@@ -25,17 +25,34 @@ public class DuelTests
         return script;
     }
 
+    /// <summary>A player's health display, showing that player's body parts.</summary>
+    static void Hud<T>(MonoBehaviour player) where T : MonoBehaviour
+    {
+        GameObject hud = new GameObject("Health " + player.name);
+        hud.AddComponent<GUITexture>();
+        T health = hud.AddComponent<T>();
+        foreach (string field in new[] { "bodyPart1", "bodyPart2" })
+            typeof(T).GetField(field).SetValue(health, player.GetType().GetField(field).GetValue(player));
+    }
+
+    static void ThreeHits(MonoBehaviour player)
+    {
+        foreach (string tag in new[] { "EnemyProjectile", "sniperBullet", "Fire" })
+            Scenes.Hit(player, tag);
+        PlayerLoop.Frames(2);
+    }
+
     [Fact]
     public void EachPlayerDrivesAndFiresOnItsOwnControlsAndTheLastLifeEndsTheDuel()
     {
         Player1 one = Player<Player1>("One", new Vector3(0, 0, 0));
         Player2 two = Player<Player2>("Two", new Vector3(20, 0, 0));
-        GameObject hud = new GameObject("Health2");
-        hud.AddComponent<GUITexture>();
-        HealthControl2 health = hud.AddComponent<HealthControl2>();
-        health.health1 = new Texture2D();
-        health.bodyPart1 = two.bodyPart1;
-        health.bodyPart2 = two.bodyPart2;
+        Hud<HealthControl1>(one);
+        Hud<HealthControl2>(two);
+        new GameObject("Main Camera");
+        new GameObject("WormBodyPart1");
+        new GameObject("WormBodyPart2");
+        HealthControl1.LIVES = HealthControl2.LIVES = 2;
         var loads = Scenes.Loads();
         PlayerLoop.Frame();
         Input.SetAxis("Player1Y", 1);
@@ -60,6 +77,18 @@ public class DuelTests
         Scenes.Hit(two, "sniperBullet");
         Scenes.Hit(two, "Fire");
         PlayerLoop.Frames(2);
+        Assert.Equal(1, HealthControl2.LIVES);
+        Assert.Equal(new Vector3(9.5f, 4, 6), two.transform.position);
+        Assert.Equal(-60, Score.SCORE);
+        Input.SetAxis("Player1Y", 0);
+        ThreeHits(one);
+        Assert.Equal(1, HealthControl1.LIVES);
+        Assert.Equal(new Vector3(9.5f, 4, 6), one.transform.position);
+        Assert.Equal(-120, Score.SCORE);
+        Assert.False(MoveAround.dead);
+        Assert.Empty(loads);
+
+        ThreeHits(two);
         Assert.Equal(0, HealthControl2.LIVES);
         Assert.Equal(new[] { 10 }, loads);
     }
@@ -93,6 +122,7 @@ public class DuelTests
         PlayerLoop.Frames(5);
         Input.Release(KeyCode.O);
         Assert.Equal(0.15f, Player2.SLOWMOTIONS, 4);
+        Assert.Equal("Slowmotion speed: 0.15", label.GetComponent<GUIText>().text);
         Input.Hold(KeyCode.L);
         PlayerLoop.Frames(2);
         Input.Release(KeyCode.L);
