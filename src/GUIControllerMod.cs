@@ -74,6 +74,8 @@ public class GUIControllerMod : MonoBehaviour
               // Resuming must also put timeScale back to 1, or the game stays frozen after the
               // menu closes.
               MoveAround.pause = false;
+              Player1.pause = false;
+              Player2.pause = false;
             
             Time.timeScale = 1;
               }

@@ -54,8 +54,10 @@ public class HealthControl1 : MonoBehaviour
             case 0:
                 WON = false;
                     
-                // Runs on the first frame that LIVES reaches zero; LIVES is not reset here.
+                // Runs on the first frame that LIVES reaches zero; LIVES goes back to its start
+                // value, so the duel loaded next plays again.
                 Application.LoadLevel(10);
+                LIVES = 1;
                 
                 break;
                 

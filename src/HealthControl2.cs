@@ -55,8 +55,10 @@ public class HealthControl2 : MonoBehaviour
             case 0:
                 WON = false;
                     
-                // Runs on the first frame that LIVES reaches zero; LIVES is not reset here.
+                // Runs on the first frame that LIVES reaches zero; LIVES goes back to its start
+                // value, so the duel loaded next plays again.
                 Application.LoadLevel(10);
+                LIVES = 1;
                 
                 break;
                 

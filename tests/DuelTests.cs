@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -35,6 +36,19 @@ public class DuelTests
             typeof(T).GetField(field).SetValue(health, player.GetType().GetField(field).GetValue(player));
     }
 
+    /// <summary>The duel level as its scene lays it out: both players with their health displays, the camera and the body parts.</summary>
+    static (Player1 one, Player2 two) Duel()
+    {
+        Player1 one = Player<Player1>("One", new Vector3(0, 0, 0));
+        Player2 two = Player<Player2>("Two", new Vector3(20, 0, 0));
+        Hud<HealthControl1>(one);
+        Hud<HealthControl2>(two);
+        new GameObject("Main Camera");
+        new GameObject("WormBodyPart1");
+        new GameObject("WormBodyPart2");
+        return (one, two);
+    }
+
     static void ThreeHits(MonoBehaviour player)
     {
         foreach (string tag in new[] { "EnemyProjectile", "sniperBullet", "Fire" })
@@ -45,15 +59,11 @@ public class DuelTests
     [Fact]
     public void EachPlayerDrivesAndFiresOnItsOwnControlsAndTheLastLifeEndsTheDuel()
     {
-        Player1 one = Player<Player1>("One", new Vector3(0, 0, 0));
-        Player2 two = Player<Player2>("Two", new Vector3(20, 0, 0));
-        Hud<HealthControl1>(one);
-        Hud<HealthControl2>(two);
-        new GameObject("Main Camera");
-        new GameObject("WormBodyPart1");
-        new GameObject("WormBodyPart2");
+        (Player1 one, Player2 two) = Duel();
         HealthControl1.LIVES = HealthControl2.LIVES = 2;
-        var loads = Scenes.Loads();
+        List<int> loads = new List<int>();
+        Player1 again = null;
+        PlayerLoop.LevelBuilder = level => { loads.Add(level); again = Duel().one; };
         PlayerLoop.Frame();
         Input.SetAxis("Player1Y", 1);
         Input.SetAxis("Player2X", 1);
@@ -89,8 +99,33 @@ public class DuelTests
         Assert.Empty(loads);
 
         ThreeHits(two);
-        Assert.Equal(0, HealthControl2.LIVES);
+        Assert.Equal(1, HealthControl2.LIVES);
         Assert.Equal(new[] { 10 }, loads);
+        Input.SetAxis("Player1Y", 1);
+        PlayerLoop.Frames(10);
+        Assert.Equal(new[] { 10 }, loads);
+        Assert.True(again.transform.position.z > 1);
+        ThreeHits(again);
+        PlayerLoop.Frame();
+        Assert.Equal(new[] { 10, 10 }, loads);
+    }
+
+    [Fact]
+    public void ResumeInThePauseMenuGoesOnWithTheDuel()
+    {
+        Player1 one = Duel().one;
+        one.gameObject.AddComponent<GUIControllerMod>().Skin = Scenes.Skin();
+        PlayerLoop.Frame();
+        Input.Press(KeyCode.Escape);
+        PlayerLoop.Frame();
+        Assert.Equal(0, Time.timeScale);
+        Scenes.Click("Resume");
+        Assert.False(Player1.pause || Player2.pause);
+        Assert.Equal(1, Time.timeScale);
+        Assert.Empty(Scenes.Drawn("Button"));
+        Input.SetAxis("Player1Y", 1);
+        PlayerLoop.Frames(10);
+        Assert.True(one.transform.position.z > 1);
     }
 
     [Fact]
