@@ -22,6 +22,9 @@ public class ExplosionTrigger : UnityEngine.MonoBehaviour
             UnityEngine.Transform Clone = (UnityEngine.Transform) UnityEngine.Object.Instantiate(this.explosion, this.gameObject.transform.position, UnityEngine.Quaternion.identity);
             UnityEngine.Object.Destroy(this.gameObject);
             Score.SCORE += 50;
+        }
+        // A turret downed by friendly fire lowers its level's counter as a player's shot does.
+        if (hit.gameObject.tag == "WormProjectile" || friendlyFire && hit.gameObject.tag == "EnemyProjectile") {
             // level is a float compared exactly; each value must be typed in the inspector as
             // written here or no counter is decremented.
             if (level == 1.1f) {

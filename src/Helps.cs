@@ -104,14 +104,11 @@ public class Helps : MonoBehaviour
                 this.guiText.text = this.turret4specs;
             if (NONE)
                 this.guiText.text = this.noneSpecs;
+            if (WORM)
+                this.guiText.text = this.wormSpecs;
+            if (TELEPORT)
+                this.guiText.text = this.teleportSpecs;
         }
-
-        // These WORM and TELEPORT checks sit outside the Specs and Name branches, so they
-        // overwrite whatever the blocks above chose every frame.
-        if (WORM)
-            this.guiText.text = this.wormSpecs;
-        if (TELEPORT)
-            this.guiText.text = this.teleportSpecs;
         else if (Name)
         {
             if (TURRET1)
@@ -124,13 +121,10 @@ public class Helps : MonoBehaviour
                 this.guiText.text = this.nameTurret4;
             if (NONE)
                 this.guiText.text = string.Empty;
+            if (WORM)
+                this.guiText.text = this.nameWorm;
+            if (TELEPORT)
+                this.guiText.text = this.nameTeleport;
         }
-
-        // Runs last in the frame, so while WORM or TELEPORT is set the name text is what stays on
-        // screen.
-        if (WORM)
-            this.guiText.text = this.nameWorm;
-        if (TELEPORT)
-            this.guiText.text = this.nameTeleport;
     }
 }

@@ -45,11 +45,11 @@ public class MoveAround : MonoBehaviour {
 	public Vector3 teleport3 = new Vector3(240, 141, -75);
 	public Vector3 teleport4 = new Vector3(240, 141, -75);
 	public Vector3 teleport5 = new Vector3(240, 141, -75);
-	public Quaternion teleport1Rotate = new Quaternion(0,0,0,0);
-	public Quaternion teleport2Rotate = new Quaternion(0,0,0,0);
-	public Quaternion teleport3Rotate = new Quaternion(0,0,0,0);
-	public Quaternion teleport4Rotate = new Quaternion(0,0,0,0);
-	public Quaternion teleport5Rotate = new Quaternion(0,0,0,0);
+	public Quaternion teleport1Rotate = Quaternion.identity;
+	public Quaternion teleport2Rotate = Quaternion.identity;
+	public Quaternion teleport3Rotate = Quaternion.identity;
+	public Quaternion teleport4Rotate = Quaternion.identity;
+	public Quaternion teleport5Rotate = Quaternion.identity;
 	private Vector3 respawnPoint = new Vector3(-10, 2.02553f, -10);
 	public static bool ONLEVEL = false;
 	public static int LEVELS = 1;
@@ -418,18 +418,18 @@ public class MoveAround : MonoBehaviour {
 			teleport3 = new Vector3(-146, 117, 183);
 			teleport4 = new Vector3(-194, 149, 290);
 			teleport5 = new Vector3(-194, 149, 290);
-			teleport1Rotate = new Quaternion(0,0,0,0);
-			teleport2Rotate = new Quaternion(0,233,0,0);
-			teleport3Rotate = new Quaternion(0,0,0,0);
-			teleport4Rotate = new Quaternion(0,180,0,0);
-			teleport5Rotate = new Quaternion(0,0,0,0);
+			teleport1Rotate = Quaternion.identity;
+			teleport2Rotate = Quaternion.Euler(0,233,0);
+			teleport3Rotate = Quaternion.identity;
+			teleport4Rotate = Quaternion.Euler(0,180,0);
+			teleport5Rotate = Quaternion.identity;
 		}
 		if (level == 2) {
-			teleport1Rotate = new Quaternion(0,90,0,0);
-			teleport2Rotate = new Quaternion(0,180,0,0);
-			teleport3Rotate = new Quaternion(0,0,0,0);
-			teleport4Rotate = new Quaternion(0,0,0,0);
-			teleport5Rotate = new Quaternion(0,0,0,0);
+			teleport1Rotate = Quaternion.Euler(0,90,0);
+			teleport2Rotate = Quaternion.Euler(0,180,0);
+			teleport3Rotate = Quaternion.identity;
+			teleport4Rotate = Quaternion.identity;
+			teleport5Rotate = Quaternion.identity;
 			respawnPoint = new Vector3(-10, 2.02553f, -10);
 			teleport1 = new Vector3(0, 70, -325);
 			teleport2 = new Vector3(179, -41, 35);
@@ -437,11 +437,11 @@ public class MoveAround : MonoBehaviour {
 			teleport4 = new Vector3(95, 49, -38);
 		}
 		if (level == 3) {
-			teleport1Rotate = new Quaternion(0,160,0,0);
-			teleport2Rotate = new Quaternion(0,0,0,0);
-			teleport3Rotate = new Quaternion(0,0,0,0);
-			teleport4Rotate = new Quaternion(0,0,0,0);
-			teleport5Rotate = new Quaternion(0,0,0,0);
+			teleport1Rotate = Quaternion.Euler(0,160,0);
+			teleport2Rotate = Quaternion.identity;
+			teleport3Rotate = Quaternion.identity;
+			teleport4Rotate = Quaternion.identity;
+			teleport5Rotate = Quaternion.identity;
 			teleport1 = teleport1Spot.position;
 			teleport2 = teleport2Spot.position;
 			teleport3 = teleport3Spot.position;
@@ -449,11 +449,11 @@ public class MoveAround : MonoBehaviour {
 			respawnPoint = new Vector3(-10, 2.02553f, -10);
 		}
 		if (level == 4) {
-			teleport1Rotate = new Quaternion(0,0,0,0);
-			teleport2Rotate = new Quaternion(0,180,0,0);
-			teleport3Rotate = new Quaternion(0,0,0,0);
-			teleport4Rotate = new Quaternion(0,0,0,0);
-			teleport5Rotate = new Quaternion(0,0,0,0);
+			teleport1Rotate = Quaternion.identity;
+			teleport2Rotate = Quaternion.Euler(0,180,0);
+			teleport3Rotate = Quaternion.identity;
+			teleport4Rotate = Quaternion.identity;
+			teleport5Rotate = Quaternion.identity;
 			teleport1 = teleport1Spot.position;
 			teleport2 = teleport2Spot.position;
 			teleport3 = teleport3Spot.position;

@@ -13,7 +13,7 @@ public class Options : UnityEngine.MonoBehaviour
 	
 	public virtual void Update(){
 		// F for Full Screen Mode
-		if (UnityEngine.Input.GetKey(KeyCode.F)){
+		if (UnityEngine.Input.GetKeyDown(KeyCode.F)){
 			Screen.fullScreen = !Screen.fullScreen ;
 			MonoBehaviour.print("Working");
 		}

@@ -83,11 +83,11 @@ public class Player1 : UnityEngine.MonoBehaviour
 		this.teleport3 = new Vector3() { x=240f, y=141f, z=-75f };
 		this.teleport4 = new Vector3() { x=240f, y=141f, z=-75f };
 		this.teleport5 = new Vector3() { x=240f, y=141f, z=-75f };
-		this.teleport1Rotate = new Quaternion() { x=0f, y=0f, z=0f, w=0f };
-		this.teleport2Rotate = new Quaternion() { x=0f, y=0f, z=0f, w=0f };
-		this.teleport3Rotate = new Quaternion() { x=0f, y=0f, z=0f, w=0f };
-		this.teleport4Rotate = new Quaternion() { x=0f, y=0f, z=0f, w=0f };
-		this.teleport5Rotate = new Quaternion() { x=0f, y=0f, z=0f, w=0f };
+		this.teleport1Rotate = Quaternion.identity;
+		this.teleport2Rotate = Quaternion.identity;
+		this.teleport3Rotate = Quaternion.identity;
+		this.teleport4Rotate = Quaternion.identity;
+		this.teleport5Rotate = Quaternion.identity;
 		this.respawnPoint = new Vector3() { x=-10f, y=2.02553f, z=-10f };
 	}
 
@@ -418,11 +418,11 @@ public class Player1 : UnityEngine.MonoBehaviour
 			this.teleport3 = new Vector3() { x=-146f, y=117f, z=183f };
 			this.teleport4 = new Vector3() { x=-194f, y=149f, z=290f };
 			this.teleport5 = new Vector3() { x=-194f, y=149f, z=290f };
-			this.teleport1Rotate = new Quaternion() { x=0f, y=0f, z=0f, w=0f };
-			this.teleport2Rotate = new Quaternion() { x=0f, y=233f, z=0f, w=0f };
-			this.teleport3Rotate = new Quaternion() { x=0f, y=0f, z=0f, w=0f };
-			this.teleport4Rotate = new Quaternion() { x=0f, y=180f, z=0f, w=0f };
-			this.teleport5Rotate = new Quaternion() { x=0f, y=0f, z=0f, w=0f };
+			this.teleport1Rotate = Quaternion.identity;
+			this.teleport2Rotate = Quaternion.Euler(0f, 233f, 0f);
+			this.teleport3Rotate = Quaternion.identity;
+			this.teleport4Rotate = Quaternion.Euler(0f, 180f, 0f);
+			this.teleport5Rotate = Quaternion.identity;
 		}else if (this.level == 2){
 			this.teleport1 = new Vector3() { x=0f, y=70f, z=-325f };
 			this.teleport2 = new Vector3() { x=179f, y=-41f, z=35f };

@@ -42,11 +42,11 @@ public class Player2 : UnityEngine.MonoBehaviour
     UnityEngine.Vector3 teleport3 = new UnityEngine.Vector3(240, 141, -75);
     UnityEngine.Vector3 teleport4 = new UnityEngine.Vector3(240, 141, -75);
     UnityEngine.Vector3 teleport5 = new UnityEngine.Vector3(240, 141, -75);
-    UnityEngine.Quaternion teleport1Rotate = new UnityEngine.Quaternion(0, 0, 0, 0);
-    UnityEngine.Quaternion teleport2Rotate = new UnityEngine.Quaternion(0, 0, 0, 0);
-    UnityEngine.Quaternion teleport3Rotate = new UnityEngine.Quaternion(0, 0, 0, 0);
-    UnityEngine.Quaternion teleport4Rotate = new UnityEngine.Quaternion(0, 0, 0, 0);
-    UnityEngine.Quaternion teleport5Rotate = new UnityEngine.Quaternion(0, 0, 0, 0);
+    UnityEngine.Quaternion teleport1Rotate = UnityEngine.Quaternion.identity;
+    UnityEngine.Quaternion teleport2Rotate = UnityEngine.Quaternion.identity;
+    UnityEngine.Quaternion teleport3Rotate = UnityEngine.Quaternion.identity;
+    UnityEngine.Quaternion teleport4Rotate = UnityEngine.Quaternion.identity;
+    UnityEngine.Quaternion teleport5Rotate = UnityEngine.Quaternion.identity;
     UnityEngine.Vector3 respawnPoint = new UnityEngine.Vector3(-10, 2.02553f, -10);
     public static bool ONLEVEL = false;
     public static float SLOWMOTIONS = 0.1f;
@@ -414,13 +414,12 @@ public class Player2 : UnityEngine.MonoBehaviour
                 teleport3 = new UnityEngine.Vector3(-146, 117, 183);
                 teleport4 = new UnityEngine.Vector3(-194, 149, 290);
                 teleport5 = new UnityEngine.Vector3(-194, 149, 290);
-                teleport1Rotate = new UnityEngine.Quaternion(0, 0, 0, 0);
-                // These raw quaternion components are not normalised, so they are not angles in
-                // degrees.
-                teleport2Rotate = new UnityEngine.Quaternion(0, 233, 0, 0);
-                teleport3Rotate = new UnityEngine.Quaternion(0, 0, 0, 0);
-                teleport4Rotate = new UnityEngine.Quaternion(0, 180, 0, 0);
-                teleport5Rotate = new UnityEngine.Quaternion(0, 0, 0, 0);
+                teleport1Rotate = UnityEngine.Quaternion.identity;
+                // Turns about the vertical axis, in degrees.
+                teleport2Rotate = UnityEngine.Quaternion.Euler(0, 233, 0);
+                teleport3Rotate = UnityEngine.Quaternion.identity;
+                teleport4Rotate = UnityEngine.Quaternion.Euler(0, 180, 0);
+                teleport5Rotate = UnityEngine.Quaternion.identity;
                 break;
             case 2:
                 teleport1 = new UnityEngine.Vector3(0, 70, -325);

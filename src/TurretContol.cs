@@ -69,10 +69,10 @@ public class TurretContol : UnityEngine.MonoBehaviour
     
     public virtual void Sniper ()
     {
-        // nextFireSniper is set once and never advanced, so after the first second snipers fire at
-        // fireRate like the others.
+        // nextFireSniper holds back the first second; after that a sniper fires once every
+        // fireRateSniper seconds.
         if (!(UnityEngine.Time.time <= nextFireSniper) && !(UnityEngine.Time.time <= nextFire)) {
-            this.nextFire = UnityEngine.Time.time + this.fireRate;
+            this.nextFire = UnityEngine.Time.time + this.fireRateSniper;
             UnityEngine.Transform Clone = (UnityEngine.Transform) UnityEngine.Object.Instantiate(this.bulletPrefab, this.transform.Find("spawnPoint2").transform.position, UnityEngine.Quaternion.identity);
             Clone.gameObject.tag = "sniperBullet";
             Clone.rigidbody.AddForce(this.transform.forward * this.shootSpeed);

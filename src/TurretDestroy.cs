@@ -22,7 +22,7 @@ public class TurretDestroy : MonoBehaviour
 
 	public string three = "III";
 
-	public string four = "VI";
+	public string four = "IV";
 
 	public string five = "V";
 
@@ -56,6 +56,10 @@ public class TurretDestroy : MonoBehaviour
 			{
 				Score.SCORE += 80;
 			}
+		}
+		// A turret downed by friendly fire lowers its level's counter as a player's shot does.
+		if (hit.gameObject.tag == "WormProjectile" || friendlyFire && hit.gameObject.tag == "EnemyProjectile")
+		{
 			// Level is matched by exact float equality against the same literals, so an inspector
 			// value must equal one of them exactly. A value that matches none, such as 1.6, leaves
 			// every counter unchanged.
@@ -168,8 +172,8 @@ public class TurretDestroy : MonoBehaviour
 			UnityEngine.Object.Destroy(gameObject);
 			// Friendly-fire kills give only 10 points, whatever the type.
 			Score.SCORE += 10;
-			// This decrements Score.TURRETS through late-bound runtime calls rather than the
-			// per-level counter used above, so the level's own count is not reduced here.
+			// This also decrements Score.TURRETS, through late-bound runtime calls; the level's own
+			// counter is lowered above.
 			RuntimeServices.SetProperty(typeof(Score), "TURRETS", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(typeof(Score), "TURRETS"), 1));
 		}
 	}

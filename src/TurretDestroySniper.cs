@@ -144,8 +144,7 @@ public class TurretDestroySniper : MonoBehaviour
 					TeleportTurretTwenty.TURRETS--;
 				}
 			}
-			// Friendly fire here also needs onGround, and unlike TurretDestroy it decrements the
-			// per-level counter.
+			// Friendly fire here also needs onGround, and it decrements the per-level counter too.
 			if (friendlyFire && hit.gameObject.tag == "EnemyProjectile")
 			{
 				UnityEngine.Object.Destroy(hit.gameObject);

@@ -51,8 +51,9 @@ public class TurretDestroySniperBase : MonoBehaviour
 			UnityEngine.Object.Destroy(gameObject);
 			Score.SCORE += 10;
 			animation.CrossFade("DieSniper", 0.2f);
-			// Friendly fire does not enable boxColider, unlike a player hit.
 			onGround = true;
+			// As with a player hit, the sniper top's collider comes on so it can be hit.
+			boxColider.collider.enabled = true;
 			turretTopPart.animation.Stop();
 		}
 	}

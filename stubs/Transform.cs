@@ -195,7 +195,7 @@ namespace UnityEngine
         }
 
         /// <summary>Euler angles in degrees, applied about z, then x, then y, as Unity does.</summary>
-        internal static Quaternion Euler(float x, float y, float z)
+        public static Quaternion Euler(float x, float y, float z)
         {
             float d = MathF.PI / 360;
             Quaternion qx = new Quaternion(MathF.Sin(x * d), 0, 0, MathF.Cos(x * d));

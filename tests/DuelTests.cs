@@ -141,6 +141,8 @@ public class DuelTests
         Assert.Equal(new Vector3(9.5f, 4, 6), one.transform.position);
         Assert.Equal(new Vector3(9.5f, 4, 6), GameObject.Find("Main Camera").transform.position);
         Assert.Equal(0, HealthControl1.LIVES);
+        Scenes.Hit(one, "Teleport", 9);
+        Assert.Equal(-0.799f, one.transform.forward.x, 3);
     }
 
     [Fact]

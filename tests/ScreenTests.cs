@@ -180,7 +180,9 @@ public class ScreenTests
         Assert.Contains("Sensitivity: 10", Scenes.Drawn("Label"));
 
         Input.Press(KeyCode.F);
+        Input.Hold(KeyCode.F);
         PlayerLoop.Frames(2);
+        Input.Release(KeyCode.F);
         Assert.True(Screen.fullScreen);
         Scenes.Click("800 X 600");
         Assert.Equal((800, 600, true), (Screen.width, Screen.height, Screen.fullScreen));
@@ -281,6 +283,11 @@ public class ScreenTests
         PlayerLoop.Frame();
         Assert.Equal("Fire Rate: 1/s", text.GetComponent<GUIText>().text);
         Helps.TELEPORT = true;
+        helps.Blerb = true;
+        PlayerLoop.Frame();
+        Assert.StartsWith("This is your mode of transport", text.GetComponent<GUIText>().text);
+        helps.Blerb = helps.Specs = false;
+        helps.Name = true;
         PlayerLoop.Frame();
         Assert.Equal("Code White:", text.GetComponent<GUIText>().text);
     }

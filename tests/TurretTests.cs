@@ -62,6 +62,10 @@ public class TurretTests
         Assert.Equal(1, sniper.transform.forward.x, 3);
         Assert.False(GameObject.Find("Shot(Clone)"));
         PlayerLoop.Frames(2);
+        Assert.Equal("sniperBullet", Scenes.Take("Shot(Clone)").tag);
+        PlayerLoop.Frames(99);
+        Assert.False(GameObject.Find("Shot(Clone)"));
+        PlayerLoop.Frames(2);
         Assert.Equal("sniperBullet", GameObject.Find("Shot(Clone)").tag);
     }
 
@@ -124,10 +128,25 @@ public class TurretTests
         GameObject shot = Scenes.Hit(turret, "EnemyProjectile");
         Assert.Equal(10, Score.SCORE);
         Assert.Equal(2, Score.TURRETS);
-        Assert.Equal(2, TeleportController.TURRETS);
+        Assert.Equal(1, TeleportController.TURRETS);
         PlayerLoop.Frame();
         Assert.False(turret || shot);
         Assert.True(GameObject.Find("Explosion(Clone)"));
+
+        ExplosionTrigger shockwaveTurret = Destroyable<ExplosionTrigger>("Shockwave turret");
+        shockwaveTurret.Shockwave = new GameObject("Shockwave").transform;
+        shockwaveTurret.friendlyFire = true;
+        shockwaveTurret.level = 1.1f;
+        Scenes.Hit(shockwaveTurret, "EnemyProjectile");
+        Assert.Equal(20, Score.SCORE);
+        Assert.Equal(0, TeleportController.TURRETS);
+
+        TurretDestroySniperBase sniperBase = Destroyable<TurretDestroySniperBase>("Sniper base");
+        sniperBase.friendlyFire = true;
+        sniperBase.boxColider = sniperBase.turretTopPart = Destroyable<TurretDestroySniper>("Sniper top").transform;
+        sniperBase.boxColider.collider.enabled = false;
+        Scenes.Hit(sniperBase, "EnemyProjectile");
+        Assert.True(sniperBase.boxColider.collider.enabled);
     }
 
     [Fact]

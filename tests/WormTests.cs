@@ -229,6 +229,7 @@ public class WormTests
         PlayerLoop.Frame();
         Scenes.Hit(worm, "Teleport", 9);
         Assert.Equal(-96, worm.transform.position.x);
+        Assert.Equal(-0.799f, worm.transform.forward.x, 3);
         Scenes.Hit(worm, "Fallout");
         PlayerLoop.Frame();
         Assert.Equal(x, worm.transform.position.x);
