@@ -19,7 +19,7 @@ public class ExplosionTrigger : UnityEngine.MonoBehaviour
             UnityEngine.Object.Destroy(hit.gameObject);
             // Shockwave must be assigned or the call throws before the turret is removed.
             UnityEngine.Object.Destroy(this.Shockwave.gameObject);
-            UnityEngine.Transform Clone = (UnityEngine.Transform) UnityEngine.Object.Instantiate(this.explosion, this.gameObject.transform.position, UnityEngine.Quaternion.identity);
+            UnityEngine.Object.Instantiate(this.explosion, this.gameObject.transform.position, UnityEngine.Quaternion.identity);
             UnityEngine.Object.Destroy(this.gameObject);
             Score.SCORE += 50;
         }
@@ -108,7 +108,7 @@ public class ExplosionTrigger : UnityEngine.MonoBehaviour
             if (hit.gameObject.tag == "EnemyProjectile") {
                 UnityEngine.Object.Destroy(hit.gameObject);
                 UnityEngine.Object.Destroy(this.Shockwave.gameObject);
-                UnityEngine.Transform Clone = (UnityEngine.Transform) UnityEngine.Object.Instantiate(this.explosion, this.gameObject.transform.position, UnityEngine.Quaternion.identity);
+                UnityEngine.Object.Instantiate(this.explosion, this.gameObject.transform.position, UnityEngine.Quaternion.identity);
                 UnityEngine.Object.Destroy(this.gameObject);
                 Score.SCORE += 10;
             }

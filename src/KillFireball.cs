@@ -22,16 +22,14 @@ public class KillFireball : MonoBehaviour
             // Requires a legacy ParticleEmitter on every projectile with these tags; a projectile
             // without one throws here after it is already hidden.
             hit.gameObject.particleEmitter.emit = false;
-            UnityEngine.Transform Explosion = (UnityEngine.Transform)
-                Instantiate(this.explosion, hit.gameObject.transform.position, Quaternion.identity);
+            Instantiate(this.explosion, hit.gameObject.transform.position, Quaternion.identity);
         }
 
         // For enemy and machine gun shots working ends false again in the same call, while worm
         // and sniper hits leave it true.
         if (hit.gameObject.tag == "EnemyProjectile")
         {
-            UnityEngine.Transform Explosion = (UnityEngine.Transform)
-                Instantiate(this.explosion, hit.gameObject.transform.position, Quaternion.identity);
+            Instantiate(this.explosion, hit.gameObject.transform.position, Quaternion.identity);
             this.working = true;
             hit.gameObject.renderer.enabled = false;
             hit.gameObject.collider.enabled = false;
@@ -45,15 +43,13 @@ public class KillFireball : MonoBehaviour
             hit.gameObject.renderer.enabled = false;
             hit.gameObject.collider.enabled = false;
             hit.gameObject.particleEmitter.emit = false;
-            UnityEngine.Transform Explosion = (UnityEngine.Transform)
-                Instantiate(this.explosion, hit.gameObject.transform.position, Quaternion.identity);
+            Instantiate(this.explosion, hit.gameObject.transform.position, Quaternion.identity);
             this.working = false;
         }
 
         if (hit.gameObject.tag == "sniperBullet")
         {
-            UnityEngine.Transform Explosion = (UnityEngine.Transform)
-                Instantiate(this.explosion, hit.gameObject.transform.position, Quaternion.identity);
+            Instantiate(this.explosion, hit.gameObject.transform.position, Quaternion.identity);
             this.working = true;
             hit.gameObject.renderer.enabled = false;
             hit.gameObject.collider.enabled = false;

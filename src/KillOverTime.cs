@@ -28,7 +28,6 @@ public class KillOverTime : MonoBehaviour
         // Destroy is deferred to the end of the frame, so the position read on the next line is
         // still valid.
         UnityEngine.Object.Destroy(this.gameObject);
-        UnityEngine.Transform Explosion = (UnityEngine.Transform) Instantiate(this.explosion,
-            this.gameObject.transform.position, Quaternion.identity);
+        Instantiate(this.explosion, this.gameObject.transform.position, Quaternion.identity);
     }
 }

@@ -41,8 +41,7 @@ public class TurretDestroy : MonoBehaviour
 		if (hit.gameObject.tag == "WormProjectile")
 		{
 			UnityEngine.Object.Destroy(hit.gameObject);
-			Transform explosionInstance;
-			explosionInstance = (Transform)UnityEngine.Object.Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
 			// Destroy is deferred to the end of the frame, so the scoring and counter code below
 			// still runs.
 			UnityEngine.Object.Destroy(gameObject);
@@ -168,7 +167,7 @@ public class TurretDestroy : MonoBehaviour
 		if (friendlyFire && hit.gameObject.tag == "EnemyProjectile")
 		{
 			UnityEngine.Object.Destroy(hit.gameObject);
-			Transform explosionInstance2 = (Transform)UnityEngine.Object.Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
 			UnityEngine.Object.Destroy(gameObject);
 			// Friendly-fire kills give only 10 points, whatever the type.
 			Score.SCORE += 10;

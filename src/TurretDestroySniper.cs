@@ -32,10 +32,9 @@ public class TurretDestroySniper : MonoBehaviour
 			if (hit.gameObject.tag == "WormProjectile")
 			{
 				UnityEngine.Object.Destroy(hit.gameObject);
-				Transform explosionInstance;
 				// The explosion spawns at TurretSniperTop, not at this object, so that reference
 				// must be assigned or this throws.
-				explosionInstance = (Transform)UnityEngine.Object.Instantiate(explosion, TurretSniperTop.transform.position, Quaternion.identity);
+				UnityEngine.Object.Instantiate(explosion, TurretSniperTop.transform.position, Quaternion.identity);
 				UnityEngine.Object.Destroy(gameObject);
 				// A sniper top is worth a flat 90 points; the base adds 20, so a sniper killed by
 				// the player totals 110.
@@ -148,7 +147,7 @@ public class TurretDestroySniper : MonoBehaviour
 			if (friendlyFire && hit.gameObject.tag == "EnemyProjectile")
 			{
 				UnityEngine.Object.Destroy(hit.gameObject);
-				Transform explosionInstance2 = (Transform)UnityEngine.Object.Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
+				UnityEngine.Object.Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
 				UnityEngine.Object.Destroy(gameObject);
 				Score.SCORE += 10;
 				float friendlyLevel = level;

@@ -34,8 +34,7 @@ public class TurretDestroySniperBase : MonoBehaviour
 			// This destroys the assigned base object, not necessarily this one, and the animation
 			// calls below stay valid because destruction is deferred.
 			UnityEngine.Object.Destroy(@base.gameObject);
-			Transform explosionInstance;
-			explosionInstance = (Transform)UnityEngine.Object.Instantiate(explosion, @base.position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(explosion, @base.position, Quaternion.identity);
 			UnityEngine.Object.Destroy(hit.gameObject);
 			Score.SCORE += 20;
 			animation.CrossFade("DieSniper", 0.2f);
@@ -47,7 +46,7 @@ public class TurretDestroySniperBase : MonoBehaviour
 		if (friendlyFire && hit.gameObject.tag == "EnemyProjectile")
 		{
 			UnityEngine.Object.Destroy(hit.gameObject);
-			Transform explosionInstance2 = (Transform)UnityEngine.Object.Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
 			UnityEngine.Object.Destroy(gameObject);
 			Score.SCORE += 10;
 			animation.CrossFade("DieSniper", 0.2f);
