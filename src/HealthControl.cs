@@ -34,8 +34,6 @@ public class HealthControl : MonoBehaviour
         
         print(LIVES);
         
-        int thisLevel = PlayerPrefs.GetInt("Player Score");
-        
         switch (LIVES)
         {
             case 3:

@@ -32,8 +32,6 @@ public class HealthControl1 : MonoBehaviour
     {
         print(LIVES);
 
-        int thisLevel = PlayerPrefs.GetInt("Player Score"); 
-        
         switch (LIVES)
         {
             case 3:

@@ -33,8 +33,6 @@ public class HealthControl2 : MonoBehaviour
     {
         print(LIVES);
 
-        int thisLevel = PlayerPrefs.GetInt("Player Score"); 
-        
         switch (LIVES)
         {
             case 3:

@@ -63,7 +63,6 @@ public class MoveAround : MonoBehaviour {
 
 	void Update () {
 		
-		int x = level;
 		if (Input.GetKeyDown(KeyCode.Escape)) {
 		
 			if (pause == false) {
@@ -242,7 +241,6 @@ public class MoveAround : MonoBehaviour {
 		if (hit.gameObject.tag == "Teleport") {
 			// The teleporter's layer selects the destination: 8 to 11 are checkpoints 1 to 4, and
 			// 12 ends the level. Other layers do nothing.
-			int whichOne = hit.gameObject.layer;
 			if (hit.gameObject.layer == 8) { // go to 1
 				transform.rotation = teleport1Rotate;
 				transform.position = teleport1;

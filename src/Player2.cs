@@ -265,10 +265,8 @@ public class Player2 : UnityEngine.MonoBehaviour
             this.audio.Play();
         }
         if (hit.gameObject.tag == "Teleport") {
-            // The trigger's layer, 8 to 12, selects the destination; the local variable shadows
-            // the whichOne field.
-            int whichOne = hit.gameObject.layer;
-            switch (whichOne) {
+            // The trigger's layer, 8 to 12, selects the destination.
+            switch (hit.gameObject.layer) {
                 case 8:
                     this.transform.position = teleport1;
                     this.transform.rotation = teleport1Rotate;

@@ -23,17 +23,16 @@ public class TeleportGate : MonoBehaviour
         // statics survive scene reloads.
         if (!(Time.timeSinceLevelLoad >= 1))
             TURRETS = 4;
-        int remaining = this.turrets;
 
         // Zero opens the gate; counts above 20 or below 0 change nothing and leave the gate as it
         // was.
-        if (remaining == 0)
+        if (this.turrets == 0)
         {
             this.working = true;
             this.teleport.collider.enabled = true;
             this.teleport.particleEmitter.emit = true;
         }
-        else if (remaining >= 1 && remaining <= 20)
+        else if (this.turrets >= 1 && this.turrets <= 20)
         {
             this.working = false;
             this.teleport.collider.enabled = false;

@@ -39,17 +39,16 @@ public class TurretArrayMonitor : MonoBehaviour
         // The static count is shared by every instance of this class and is separate from the
         // counts in TurretArrayController and TeleportGate.
         this.turrets = TURRETS;
-        int remaining = this.turrets;
 
         // Zero turrets left opens the exit; 1 to 20 keeps it shut; any other value leaves its
         // state unchanged.
-        if (remaining == 0)
+        if (this.turrets == 0)
         {
             this.working = true;
             this.teleport.collider.enabled = true;
             this.teleport.particleEmitter.emit = true;
         }
-        else if (remaining >= 1 && remaining <= 20)
+        else if (this.turrets >= 1 && this.turrets <= 20)
         {
             this.working = false;
             this.teleport.collider.enabled = false;

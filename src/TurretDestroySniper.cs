@@ -41,104 +41,103 @@ public class TurretDestroySniper : MonoBehaviour
 				Score.SCORE += 90;
 				// Same exact-float level table as TurretDestroy. A level outside it scores but
 				// decrements no counter.
-				float turretLevel = level;
-				if (turretLevel == 1.1f)
+				if (level == 1.1f)
 				{
 					TeleportController.TURRETS--;
 				}
-				else if (turretLevel == 1.2f)
+				else if (level == 1.2f)
 				{
 					TurretArrayController2.TURRETS--;
 				}
-				else if (turretLevel == 1.3f)
+				else if (level == 1.3f)
 				{
 					TurretArrayMirrorController.TURRETS--;
 				}
-				else if (turretLevel == 1.4f)
+				else if (level == 1.4f)
 				{
 					TurretArrayStartController.TURRETS--;
 				}
-				else if (turretLevel == 1.5f)
+				else if (level == 1.5f)
 				{
 					TurretTeleportControllerFour.TURRETS--;
 				}
-				else if (turretLevel == 2.1f)
+				else if (level == 2.1f)
 				{
 					TurretTeleportBackup.TURRETS--;
 				}
-				else if (turretLevel == 2.2f)
+				else if (level == 2.2f)
 				{
 					TurretTeleportShootControl.TURRETS--;
 				}
-				else if (turretLevel == 2.3f)
+				else if (level == 2.3f)
 				{
 					TurretGroupFive.TURRETS--;
 				}
-				else if (turretLevel == 2.4f)
+				else if (level == 2.4f)
 				{
 					TurretGroupThree.TURRETS--;
 				}
-				else if (turretLevel == 2.5f)
+				else if (level == 2.5f)
 				{
 					TurretGroupFour.TURRETS--;
 				}
-				else if (turretLevel == 3.1f)
+				else if (level == 3.1f)
 				{
 					TeleportGate.TURRETS--;
 				}
-				else if (turretLevel == 3.2f)
+				else if (level == 3.2f)
 				{
 					TurretArrayController.TURRETS--;
 				}
-				else if (turretLevel == 3.3f)
+				else if (level == 3.3f)
 				{
 					TurretArrayMonitor.TURRETS--;
 				}
-				else if (turretLevel == 3.4f)
+				else if (level == 3.4f)
 				{
 					TurretTeleportResetThree.TURRETS--;
 				}
-				else if (turretLevel == 3.5f)
+				else if (level == 3.5f)
 				{
 					TurretTeleportResetFour.TURRETS--;
 				}
-				else if (turretLevel == 4.1f)
+				else if (level == 4.1f)
 				{
 					TeleportStateController.TURRETS--;
 				}
-				else if (turretLevel == 4.2f)
+				else if (level == 4.2f)
 				{
 					TeleportTurretController.TURRETS--;
 				}
-				else if (turretLevel == 4.3f)
+				else if (level == 4.3f)
 				{
 					TeleportTurretControllerThree.TURRETS--;
 				}
-				else if (turretLevel == 4.4f)
+				else if (level == 4.4f)
 				{
 					TeleportTurretControllerFour.TURRETS--;
 				}
-				else if (turretLevel == 4.5f)
+				else if (level == 4.5f)
 				{
 					TeleportTurretControllerFive.TURRETS--;
 				}
-				else if (turretLevel == 5.1f)
+				else if (level == 5.1f)
 				{
 					TeleportBackupController.TURRETS--;
 				}
-				else if (turretLevel == 5.2f)
+				else if (level == 5.2f)
 				{
 					TurretTeleportControllerThree.TURRETS--;
 				}
-				else if (turretLevel == 5.3f)
+				else if (level == 5.3f)
 				{
 					TurretTeleportControllerSix.TURRETS--;
 				}
-				else if (turretLevel == 5.4f)
+				else if (level == 5.4f)
 				{
 					TeleportTurretSix.TURRETS--;
 				}
-				else if (turretLevel == 5.5f)
+				else if (level == 5.5f)
 				{
 					TeleportTurretTwenty.TURRETS--;
 				}
@@ -150,104 +149,103 @@ public class TurretDestroySniper : MonoBehaviour
 				UnityEngine.Object.Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
 				UnityEngine.Object.Destroy(gameObject);
 				Score.SCORE += 10;
-				float friendlyLevel = level;
-				if (friendlyLevel == 1.1f)
+				if (level == 1.1f)
 				{
 					TeleportController.TURRETS--;
 				}
-				else if (friendlyLevel == 1.2f)
+				else if (level == 1.2f)
 				{
 					TurretArrayController2.TURRETS--;
 				}
-				else if (friendlyLevel == 1.3f)
+				else if (level == 1.3f)
 				{
 					TurretArrayMirrorController.TURRETS--;
 				}
-				else if (friendlyLevel == 1.4f)
+				else if (level == 1.4f)
 				{
 					TurretArrayStartController.TURRETS--;
 				}
-				else if (friendlyLevel == 1.5f)
+				else if (level == 1.5f)
 				{
 					TurretTeleportControllerFour.TURRETS--;
 				}
-				else if (friendlyLevel == 2.1f)
+				else if (level == 2.1f)
 				{
 					TurretTeleportBackup.TURRETS--;
 				}
-				else if (friendlyLevel == 2.2f)
+				else if (level == 2.2f)
 				{
 					TurretTeleportShootControl.TURRETS--;
 				}
-				else if (friendlyLevel == 2.3f)
+				else if (level == 2.3f)
 				{
 					TurretGroupFive.TURRETS--;
 				}
-				else if (friendlyLevel == 2.4f)
+				else if (level == 2.4f)
 				{
 					TurretGroupThree.TURRETS--;
 				}
-				else if (friendlyLevel == 2.5f)
+				else if (level == 2.5f)
 				{
 					TurretGroupFour.TURRETS--;
 				}
-				else if (friendlyLevel == 3.1f)
+				else if (level == 3.1f)
 				{
 					TeleportGate.TURRETS--;
 				}
-				else if (friendlyLevel == 3.2f)
+				else if (level == 3.2f)
 				{
 					TurretArrayController.TURRETS--;
 				}
-				else if (friendlyLevel == 3.3f)
+				else if (level == 3.3f)
 				{
 					TurretArrayMonitor.TURRETS--;
 				}
-				else if (friendlyLevel == 3.4f)
+				else if (level == 3.4f)
 				{
 					TurretTeleportResetThree.TURRETS--;
 				}
-				else if (friendlyLevel == 3.5f)
+				else if (level == 3.5f)
 				{
 					TurretTeleportResetFour.TURRETS--;
 				}
-				else if (friendlyLevel == 4.1f)
+				else if (level == 4.1f)
 				{
 					TeleportStateController.TURRETS--;
 				}
-				else if (friendlyLevel == 4.2f)
+				else if (level == 4.2f)
 				{
 					TeleportTurretController.TURRETS--;
 				}
-				else if (friendlyLevel == 4.3f)
+				else if (level == 4.3f)
 				{
 					TeleportTurretControllerThree.TURRETS--;
 				}
-				else if (friendlyLevel == 4.4f)
+				else if (level == 4.4f)
 				{
 					TeleportTurretControllerFour.TURRETS--;
 				}
-				else if (friendlyLevel == 4.5f)
+				else if (level == 4.5f)
 				{
 					TeleportTurretControllerFive.TURRETS--;
 				}
-				else if (friendlyLevel == 5.1f)
+				else if (level == 5.1f)
 				{
 					TeleportBackupController.TURRETS--;
 				}
-				else if (friendlyLevel == 5.2f)
+				else if (level == 5.2f)
 				{
 					TurretTeleportControllerThree.TURRETS--;
 				}
-				else if (friendlyLevel == 5.3f)
+				else if (level == 5.3f)
 				{
 					TurretTeleportControllerSix.TURRETS--;
 				}
-				else if (friendlyLevel == 5.4f)
+				else if (level == 5.4f)
 				{
 					TeleportTurretSix.TURRETS--;
 				}
-				else if (friendlyLevel == 5.5f)
+				else if (level == 5.5f)
 				{
 					TeleportTurretTwenty.TURRETS--;
 				}
