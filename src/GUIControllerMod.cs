@@ -100,7 +100,7 @@ public class GUIControllerMod : MonoBehaviour
 			 GUI.Label(new Rect(Screen.width / 2 - 5, Screen.height / 2 - 50, 200, 20), "Sensitivity: " + MoveAround.rotateSpeed, myStyle2); 
 
 			 // The slider value is cut to a whole number from 0 to 20 before it is stored.
-			 MoveAround.rotateSpeed = (int)(GUI.HorizontalSlider(new Rect(Screen.width / 2 -5, Screen.height / 2 - 70, 100, 30), (float)MoveAround.rotateSpeed, 0, 20));
+			 MoveAround.rotateSpeed = (int)(GUI.HorizontalSlider(new Rect(Screen.width / 2 -5, Screen.height / 2 - 70, 100, 30), MoveAround.rotateSpeed, 0, 20));
 
 		}
         }

@@ -73,7 +73,7 @@ public class Player1 : UnityEngine.MonoBehaviour
 		this.level = 1;
 		// The backup is taken from the field values set just above it, so its order has to stay
 		// after those assignments.
-		this.backup = new float[] { (float) this.tumbleSpeed, this.decreaseTime, this.decayTime, (float) Player1.rotateSpeed};
+		this.backup = new float[] { this.tumbleSpeed, this.decreaseTime, this.decayTime, Player1.rotateSpeed};
 		this.flashTime = 10;
 		this.timeSpeed = 1f;
 		this.slowmotionspeed = 0.1f;
@@ -117,7 +117,7 @@ public class Player1 : UnityEngine.MonoBehaviour
 				Time.timeScale = Player1.SLOWMOTIONS;
 				this.slowmotion = true;
 			}else{
-				Time.timeScale = (float) 1;
+				Time.timeScale = 1;
 				this.slowmotion = false;
 			}
 		}
@@ -128,7 +128,7 @@ public class Player1 : UnityEngine.MonoBehaviour
 			}
 			else if (Player1.pause){
 				Player1.pause = false;
-				Time.timeScale = (float) 1;
+				Time.timeScale = 1;
 				this.slowmotion = false;
 				GUIControllerMod.show = false;
 			}
@@ -136,7 +136,7 @@ public class Player1 : UnityEngine.MonoBehaviour
 		// This runs after the slow-motion handling, so a pause always wins with a time scale of 0.
 		// Unpausing with Escape puts it back to 1 and clears slow motion.
 		if (Player1.pause){
-			Time.timeScale = (float) 0;
+			Time.timeScale = 0;
 		}
 		if(! Player1.pause){
 			GUIControllerMod.show = false;
@@ -152,11 +152,11 @@ public class Player1 : UnityEngine.MonoBehaviour
 			if (!Player1.pause && this.canRotate){
 				// The axis value is scaled by half the shared sensitivity. At the default
 				// rotateSpeed of 5, full deflection turns 2.5 degrees per frame.
-				this.transform.Rotate((float) 0, UnityEngine.Input.GetAxis("Player1X") * Player1.rotateSpeed / 2, (float) 0);
+				this.transform.Rotate(0, UnityEngine.Input.GetAxis("Player1X") * Player1.rotateSpeed / 2, 0);
 			}
 			CharacterController controller =	(CharacterController)GetComponent(typeof(CharacterController));
 	        Vector3 directtion = transform.TransformDirection(Vector3.forward);
-	        float curSpeed = speed * (float) UnityEngine.Input.GetAxis("Player1Y");
+	        float curSpeed = speed * UnityEngine.Input.GetAxis("Player1Y");
 	        // SimpleMove applies gravity and expects metres per second, so curSpeed is not
 	        // multiplied by deltaTime.
 	        controller.SimpleMove(directtion * curSpeed);
@@ -169,7 +169,7 @@ public class Player1 : UnityEngine.MonoBehaviour
 				this.nextFire = Time.time + this.fireRate;
 				Transform theProjectile = (Transform) Object.Instantiate(this.bulletPrefab, this.transform.Find("spawnPoint").transform.position, Quaternion.identity);
 				theProjectile.tag = "EnemyProjectile";
-				theProjectile.rigidbody.AddForce(this.transform.forward * (float) this.bulletSpeed);
+				theProjectile.rigidbody.AddForce(this.transform.forward * this.bulletSpeed);
 			}
 		}
 	}

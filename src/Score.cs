@@ -15,7 +15,7 @@ public class Score : UnityEngine.MonoBehaviour
         // The GUI flag picks between the HUD text, with the high score, and a 3D text result
         // screen.
         if (GUI) {
-            ((UnityEngine.GUIText) this.guiText).text = "SCORE: " + SCORE + "\nHIGHSCORE: " + score;
+            this.guiText.text = "SCORE: " + SCORE + "\nHIGHSCORE: " + score;
         }
         else {
             ((UnityEngine.TextMesh) this.GetComponent(typeof(UnityEngine.TextMesh))).text = "Your Score Is " + SCORE;

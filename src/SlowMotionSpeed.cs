@@ -6,6 +6,6 @@ public class SlowMotionSpeed : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Update ()
     {
-        ((UnityEngine.GUIText) this.guiText).text = "Slowmotion speed: " + Player2.SLOWMOTIONS;
+        this.guiText.text = "Slowmotion speed: " + Player2.SLOWMOTIONS;
     }
 }

@@ -52,7 +52,7 @@ public class TurretContol : UnityEngine.MonoBehaviour
             UnityEngine.Transform Clone = (UnityEngine.Transform) UnityEngine.Object.Instantiate(this.bulletPrefab, this.transform.Find("spawnPoint2").transform.position, UnityEngine.Quaternion.identity);
             Clone.gameObject.tag = "EnemyProjectile";
             Clone.rigidbody.AddForce(this.transform.forward * this.shootSpeed);
-            ((UnityEngine.Animation) this.Barrell.animation).Play("ShootNormal");
+            this.Barrell.animation.Play("ShootNormal");
         }
     }
     
