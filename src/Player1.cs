@@ -78,17 +78,17 @@ public class Player1 : UnityEngine.MonoBehaviour
 		this.timeSpeed = 1f;
 		this.slowmotionspeed = 0.1f;
 		this.fireRate = 0.1f;
-		this.teleport1 = new Vector3() { x=0f, y=70f, z=-325f };
-		this.teleport2 = new Vector3() { x=179f, y=-41f, z=35f };
-		this.teleport3 = new Vector3() { x=240f, y=141f, z=-75f };
-		this.teleport4 = new Vector3() { x=240f, y=141f, z=-75f };
-		this.teleport5 = new Vector3() { x=240f, y=141f, z=-75f };
+		this.teleport1 = new Vector3(0f, 70f, -325f);
+		this.teleport2 = new Vector3(179f, -41f, 35f);
+		this.teleport3 = new Vector3(240f, 141f, -75f);
+		this.teleport4 = new Vector3(240f, 141f, -75f);
+		this.teleport5 = new Vector3(240f, 141f, -75f);
 		this.teleport1Rotate = Quaternion.identity;
 		this.teleport2Rotate = Quaternion.identity;
 		this.teleport3Rotate = Quaternion.identity;
 		this.teleport4Rotate = Quaternion.identity;
 		this.teleport5Rotate = Quaternion.identity;
-		this.respawnPoint = new Vector3() { x=-10f, y=2.02553f, z=-10f };
+		this.respawnPoint = new Vector3(-10f, 2.02553f, -10f);
 	}
 
 	public virtual void Update(){
@@ -412,23 +412,23 @@ public class Player1 : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Main(){
 		if (this.level == 1){
-			this.respawnPoint = new Vector3() { x=9.5f, y=4f, z=6f };
-			this.teleport1 = new Vector3() { x=-56.5f, y=47f, z=67.5f };
-			this.teleport2 = new Vector3() { x=-96f, y=86f, z=125f };
-			this.teleport3 = new Vector3() { x=-146f, y=117f, z=183f };
-			this.teleport4 = new Vector3() { x=-194f, y=149f, z=290f };
-			this.teleport5 = new Vector3() { x=-194f, y=149f, z=290f };
+			this.respawnPoint = new Vector3(9.5f, 4f, 6f);
+			this.teleport1 = new Vector3(-56.5f, 47f, 67.5f);
+			this.teleport2 = new Vector3(-96f, 86f, 125f);
+			this.teleport3 = new Vector3(-146f, 117f, 183f);
+			this.teleport4 = new Vector3(-194f, 149f, 290f);
+			this.teleport5 = new Vector3(-194f, 149f, 290f);
 			this.teleport1Rotate = Quaternion.identity;
 			this.teleport2Rotate = Quaternion.Euler(0f, 233f, 0f);
 			this.teleport3Rotate = Quaternion.identity;
 			this.teleport4Rotate = Quaternion.Euler(0f, 180f, 0f);
 			this.teleport5Rotate = Quaternion.identity;
 		}else if (this.level == 2){
-			this.teleport1 = new Vector3() { x=0f, y=70f, z=-325f };
-			this.teleport2 = new Vector3() { x=179f, y=-41f, z=35f };
-			this.teleport3 = new Vector3() { x=240f, y=141f, z=-75f };
-			this.teleport4 = new Vector3() { x=95f, y=49f, z=-38f };
-			this.respawnPoint = new Vector3() { x=-10f, y=2.02553f, z=-10f };
+			this.teleport1 = new Vector3(0f, 70f, -325f);
+			this.teleport2 = new Vector3(179f, -41f, 35f);
+			this.teleport3 = new Vector3(240f, 141f, -75f);
+			this.teleport4 = new Vector3(95f, 49f, -38f);
+			this.respawnPoint = new Vector3(-10f, 2.02553f, -10f);
 		}else if (this.level == 3){
 			// Level 3 reads its positions from scene transforms, so all four spots must be
 			// assigned or this throws.
@@ -436,7 +436,7 @@ public class Player1 : UnityEngine.MonoBehaviour
 			this.teleport2 = this.teleport2Spot.position;
 			this.teleport3 = this.teleport3Spot.position;
 			this.teleport4 = this.teleport4Spot.position;
-			this.respawnPoint = new Vector3() { x=-10f, y=2.02553f, z=-10f };
+			this.respawnPoint = new Vector3(-10f, 2.02553f, -10f);
 		}
 	}
 }
