@@ -11,8 +11,8 @@ public class highscore : MonoBehaviour
 	public virtual void Update()
 	{
 		// The score is read every frame just for logging.
-		int i = PlayerPrefs.GetInt("Player Score");
-		print(i);
+		int score = PlayerPrefs.GetInt("Player Score");
+		print(score);
 		if (HISCORE)
 		{
 			((TextMesh)this.GetComponent(typeof(TextMesh))).text = "Hi Score!";

@@ -155,11 +155,11 @@ public class Player1 : UnityEngine.MonoBehaviour
 				this.transform.Rotate(0, UnityEngine.Input.GetAxis("Player1X") * Player1.rotateSpeed / 2, 0);
 			}
 			CharacterController controller =	(CharacterController)GetComponent(typeof(CharacterController));
-	        Vector3 directtion = transform.TransformDirection(Vector3.forward);
+	        Vector3 forward = transform.TransformDirection(Vector3.forward);
 	        float curSpeed = speed * UnityEngine.Input.GetAxis("Player1Y");
 	        // SimpleMove applies gravity and expects metres per second, so curSpeed is not
 	        // multiplied by deltaTime.
-	        controller.SimpleMove(directtion * curSpeed);
+	        controller.SimpleMove(forward * curSpeed);
         
 	        
 			if (UnityEngine.Input.GetButtonDown("Player1Shoot") && !(Time.time <= this.nextFire)) if (!Player1.pause){

@@ -126,12 +126,12 @@ public class Player2 : UnityEngine.MonoBehaviour
                 // Yaw only, at half of rotateSpeed; a Shockwave trigger clears canRotate.
                 this.transform.Rotate(0, ((UnityEngine.Input.GetAxis("Player2X") * rotateSpeed) / 2), 0);
             }
-            UnityEngine.CharacterController this_controller = (UnityEngine.CharacterController) this.GetComponent(typeof(UnityEngine.CharacterController));
+            UnityEngine.CharacterController controller = (UnityEngine.CharacterController) this.GetComponent(typeof(UnityEngine.CharacterController));
             UnityEngine.Vector3 forward = this.transform.TransformDirection(UnityEngine.Vector3.forward);
             float curSpeed = this.speed * UnityEngine.Input.GetAxis("Player2Y");
             // SimpleMove applies gravity and takes units per second, so no deltaTime factor is
             // used here.
-            this_controller.SimpleMove(forward * curSpeed);
+            controller.SimpleMove(forward * curSpeed);
             // nextFire enforces at most one shot per fireRate seconds, measured in scaled time, so
             // slow motion also slows firing.
             if (UnityEngine.Input.GetButtonDown("Player2Shoot") && !(UnityEngine.Time.time <= this.nextFire) && !pause) {
